@@ -24,6 +24,8 @@ public class btns_sound : MonoBehaviour {
        else {
          PlayerPrefs.SetInt("sound",1);
          btns_gui.guiTexture.texture = btns_texture[0]; }
+		if (!IsMobile())
+			GameObject.Find("music").SendMessage("musiconoff");
     }
 	
 	void Start(){
@@ -60,6 +62,7 @@ public class btns_sound : MonoBehaviour {
       		 	else {
          		PlayerPrefs.SetInt("sound",1);
          		btns_gui.guiTexture.texture = btns_texture[0]; }
+				GameObject.Find("music").SendMessage("musiconoff");
 					}
 				}
 			}

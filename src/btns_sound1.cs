@@ -23,6 +23,8 @@ public class btns_sound1 : MonoBehaviour {
        else {
          PlayerPrefs.SetInt("sound",1);
          btns_gui.guiTexture.texture = btns_texture[0]; }
+		if (!IsMobile())
+			GameObject.Find("music").SendMessage("musiconoff");
     }
 	
 	void Start(){
@@ -57,6 +59,7 @@ public class btns_sound1 : MonoBehaviour {
       		 	else {
          		PlayerPrefs.SetInt("sound",1);
          		btns_gui.guiTexture.texture = btns_texture[0]; }
+				GameObject.Find("music").SendMessage("musiconoff");
 					}
 				}
 			}
