@@ -25,8 +25,8 @@ public class GameTests {
 		return lines;
 	}
 
-	string[] Gameover(int stage, int player, int opponent) {
-		return Play("set tounament_status " + stage, "set score_player " + player, "set score_opponent " + opponent,
+	void Gameover(int stage, int player, int opponent) {
+		Play("set tounament_status " + stage, "set score_player " + player, "set score_opponent " + opponent,
 			"send gameover winner", "send gameover manage_window");
 	}
 
