@@ -7,7 +7,7 @@ using UnityEngine;
 public class AdmobInterstitial : MonoBehaviour {
 
 	static AdmobInterstitial s_Controller;
-	public bool bol_;
+	public bool bol_ = true;
 	/// <summary>
 	/// Static, so each Awake replaces the Java object shared by all instances.
 	/// </summary>
@@ -17,10 +17,6 @@ public class AdmobInterstitial : MonoBehaviour {
 	[System.NonSerialized]
 	public static string InterUnit_Id = "YOUR_ADMOB_INTERSTITIAL_UNIT_ID";
 
-	public AdmobInterstitial(){
-		bol_ = true;
-	}
-	
 	/// <summary>
 	/// Awake() -> initailize the instance of controller
 	/// </summary>
