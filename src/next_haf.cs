@@ -49,7 +49,6 @@ public class next_haf : MonoBehaviour {
 	}
 	
 	public void manage_window(){
-		bool i = true;
 		// Quick matches offer replay only and never touch tournament progress.
 		if (PlayerPrefs.GetInt("is_Quickmatch") == 1)
 		{
@@ -58,7 +57,7 @@ public class next_haf : MonoBehaviour {
 			next_btn.active = false;
 		}
 		
-		else if (is_player_winer == i)
+		else if (is_player_winer)
 		{
 			// A win at stage 0 to 2 advances one stage, e.g. 2 becomes 3. A win at 3 or above
 			// resets the tournament and its team choice.
